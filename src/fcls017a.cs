@@ -900,15 +900,15 @@ namespace Win_017
 			if (strCelsius == "1")
 			{
 				strBeforePoint = Convert.ToString(convert);
-				// The text is cut one character past the first comma, which keeps one decimal
-				// digit. For example, "24,53125" becomes "24,5". A value with no comma gets ",0"
-				// appended first, so the cut always finds a comma.
-				pos = strBeforePoint.IndexOf(",");
+				// The text is cut one character past the current culture's decimal separator, which
+				// keeps one decimal digit. For example, "24.53125" becomes "24.5". A value with no
+				// separator gets it and "0" appended first, so the cut always finds one.
+				pos = strBeforePoint.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 
 				if (pos == -1)
 				{
-					strBeforePoint+=",0";
-					pos = strBeforePoint.IndexOf(",");
+					strBeforePoint+=System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + "0";
+					pos = strBeforePoint.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 				}
 				strAfterPoint = strBeforePoint.Substring(0,pos+2);
 				txtTemperature.Text = strAfterPoint + "°C";
@@ -917,11 +917,11 @@ namespace Win_017
 			{
 				convert = convert * 1.8 + 32;
 				strBeforePoint = Convert.ToString(convert);
-				pos = strBeforePoint.IndexOf(",");
+				pos = strBeforePoint.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 				if (pos == -1)
 				{
-					strBeforePoint+=",0";
-					pos = strBeforePoint.IndexOf(",");
+					strBeforePoint+=System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + "0";
+					pos = strBeforePoint.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 				}
 				strAfterPoint = strBeforePoint.Substring(0,pos+2);
 				txtTemperature.Text = strAfterPoint + "°F";
