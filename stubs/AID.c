@@ -45,10 +45,8 @@ uint32_t FT_ListDevices(void)
 
 uint32_t FT_Open(void)
 {
-	FILE *f = attach();
-	if (f == NULL)
+	if (FT_ListDevices() == 0)
 		return 0;
-	fclose(f);
 	opened = 1;
 	return 1;
 }
