@@ -76,6 +76,7 @@ namespace Win_017
 
 		ulong rxsize = 0;
 		ulong txsize = 0;
+		bool blnClosed = false;		// set by btnClose_Click, so that the timer does not open the device again
 
 
 		public fcls017a()
@@ -710,6 +711,7 @@ namespace Win_017
 			// btnOpen is disabled while btnListDevice_Click finds no device.
 			if (btnOpen.Enabled == false)
 			{return;}
+			blnClosed = false;
 			FT_Open();
 
 			if(FT_Open() == 0) 
@@ -729,6 +731,7 @@ namespace Win_017
 			if (btnClose.Enabled == false)
 			{return;}
 			FT_Close();
+			blnClosed = true;
 			txtStatus.Text = "Closed"; 
 
 		}
@@ -783,12 +786,14 @@ namespace Win_017
 
 		/// <summary>
 		/// This handler is also the timer's Tick handler, so it runs on every interval. The buffer
-		/// state is fetched before btnRead_Click because the read depends on those counts.
+		/// state is fetched before btnRead_Click because the read depends on those counts. A device
+		/// that btnClose_Click closed stays closed until Open is clicked.
 		/// </summary>
 		private void btnRefresh_Click(object sender, System.EventArgs e)
 		{
 			btnListDevice_Click(this,System.EventArgs.Empty);
-			btnOpen_Click(this,System.EventArgs.Empty);
+			if (blnClosed == false)
+			{btnOpen_Click(this,System.EventArgs.Empty);}
 			lblDate_Click(this,System.EventArgs.Empty);
 			btnBufferState_Click(this,System.EventArgs.Empty);
 
@@ -819,9 +824,10 @@ namespace Win_017
 				//if reading facility is disabled 
 			{return;}
 		
-			// The buffer counts come from the last btnBufferState_Click. When both counts are
-			// zero, no read is attempted and the fields keep their last values.
-			if  (rxsize ==0 && txsize == 0)
+			// The receive count comes from the last btnBufferState_Click, less what was read
+			// since. While fewer than 8 bytes wait, no read is attempted and the fields keep their
+			// last values.
+			if  (rxsize < 8)
 			{return;}
 
 			byte[] pData=new Byte[8];
@@ -842,6 +848,7 @@ namespace Win_017
 
 			// Only the count that FT_Read returns is listed in txtRead.
 			read = FT_Read(pData , 8);
+			rxsize -= read;
 
 			for (bytes= 0 ; bytes < read ; bytes++)
 			{
@@ -1089,11 +1096,12 @@ namespace Win_017
 
 		/// <summary>
 		/// This handler is wired to the form's Closed event and is also called from File &gt;
-		/// Close, so settings are saved on both paths.
+		/// Close, so settings are saved and the device is closed on both paths.
 		/// </summary>
 		private void fcls017a_Leave(object sender, System.EventArgs e)
 		{
 			mnuSaveSettings_Click(this,EventArgs.Empty);
+			btnClose_Click(this,EventArgs.Empty);
 			Dispose();
 			Close();	
 		}
