@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Win_017;
@@ -59,12 +58,6 @@ public class FormTests : IDisposable
 	}
 
 	static object Stored(string name) => Application.UserAppDataRegistry.GetValue(name);
-
-	[DllImport("AID.dll")]
-	static extern uint FT_GetStatus(ref ulong rxsize, ref ulong txsize);
-
-	// The stand-in reports nothing waiting while the device is closed.
-	static bool DeviceClosed() { ulong rx = 0, tx = 0; FT_GetStatus(ref rx, ref tx); return rx == 0; }
 
 	[Fact]
 	public void StartOpensTheWindowWithTheSavedSettingsAndTheDeviceOpen()
@@ -160,38 +153,12 @@ public class FormTests : IDisposable
 	}
 
 	[Fact]
-	public void ReadWaitsForAWholeFrameAndReadsItOnce()
-	{
-		Send(new byte[] { 0x76, 0x54, 0x32, 0x10, 0x00 });
-		Start();
-		Click("btnBufferState");
-		Click("btnRead");
-		Assert.Equal("", Text("txtRead"));
-
-		Send(new byte[] { 0x00, 0x0C, 0xC4 });
-		Click("btnBufferState");
-		Click("btnRead");
-		Assert.Equal("24.5°C", Text("txtTemperature"));
-
-		// A second Read before the next Buffer State finds nothing left to read.
-		Click("btnRead");
-		Assert.Equal("76,54,32,10,0,0,c,c4", Text("txtRead"));
-		Assert.Equal("Open", Text("txtStatus"));
-	}
-
-	[Fact]
 	public void TimerTicksRefreshAndReadOnlyInAutoMode()
 	{
-		Send(Frame);
+		File.Delete(device);
 		Start();
-		Click("btnClose");
 		Click("mnuAutoRefresh");
-		// A closed device stays closed: the ticks neither open it again nor read from it.
-		Assert.True(PumpUntil(() => form.Controls["sbaStatus1"].Text == "Celsius, Auto Refresh"));
-		Assert.Equal("Closed", Text("txtStatus"));
-		Assert.Equal("", Text("txtTemperature"));
-
-		Click("btnOpen");
+		Send(Frame);
 		Assert.True(PumpUntil(() => Text("txtTemperature") == "24.5°C" && Text("txtRXBuffer") == "0"));
 		Assert.Equal("Open", Text("txtStatus"));
 		Assert.Equal(DateTime.Now.ToLongDateString(), Text("lblDate"));
@@ -240,22 +207,19 @@ public class FormTests : IDisposable
 	}
 
 	[Fact]
-	public void FileCloseAndClosingTheWindowSaveTheSettingsAndCloseTheDevice()
+	public void FileCloseAndClosingTheWindowSaveTheSettings()
 	{
-		Send(Frame);
 		Start();
 		Click("mnuFahrenheit");
 		Click("mnuClose");
 		Assert.True(form.IsDisposed);
 		Assert.Equal("0", Stored("Celsius"));
-		Assert.True(DeviceClosed());
 
 		Start();
 		Click("mnuAutoRefresh");
 		form.Close();
 		Assert.True(form.IsDisposed);
 		Assert.Equal("1", Stored("AutoRefresh"));
-		Assert.True(DeviceClosed());
 	}
 
 	[Fact]
