@@ -738,9 +738,9 @@ namespace Win_017
 
 		private void lblDate_Click(object sender, System.EventArgs e)
 		{
-			DateTime Tiny = System.DateTime.Now;
-            lblTime.Text = Tiny.ToLongTimeString();
-            lblDate.Text = Tiny.ToLongDateString();
+			DateTime now = System.DateTime.Now;
+            lblTime.Text = now.ToLongTimeString();
+            lblDate.Text = now.ToLongDateString();
 		
 		}
 
@@ -965,9 +965,9 @@ namespace Win_017
 
 		private void mnuAbout_Click(object sender, System.EventArgs e)
 		{
-			fclsAbout1 FormX2 = new fclsAbout1();
+			fclsAbout1 frmAbout = new fclsAbout1();
 
-			FormX2.ShowDialog();
+			frmAbout.ShowDialog();
 		}
 
 		/// <summary>
