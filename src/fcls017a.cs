@@ -831,16 +831,16 @@ namespace Win_017
 			{return;}
 
 			byte[] pData=new Byte[8];
-			uint  bytes,read,data;
+			uint  bytes,read,address;
 			int dataInt;
 			double convert = 0;
-			string strBeforePoint,strAfterPoint;
+			string strConverted,strOneDecimal;
 			int pos;
 			
-			data = 0;
+			address = 0;
 			dataInt = 0;
-			strBeforePoint = "";
-			strAfterPoint = "";
+			strConverted = "";
+			strOneDecimal = "";
 
 			txtRead.Text = "";
 
@@ -863,21 +863,21 @@ namespace Win_017
 			// 0x76543210.
 			for (bytes = 0 ; bytes <= 3; bytes++)
 			{
-				data += pData[bytes];
+				address += pData[bytes];
 				
 				if (bytes < 3)
 				{
-					data = data<<8; 
+					address = address<<8; 
 				}
 			}
 
-			txtAddress.Text =  Convert.ToString(data,16);
+			txtAddress.Text =  Convert.ToString(address,16);
 			
 
 			
 			// Every valid frame must start with this address word. Any other value closes the
 			// device, and the data word and temperature keep their previous text.
-			if (data != 0x76543210)
+			if (address != 0x76543210)
 			{
 				btnClose_Click(this,System.EventArgs.Empty);
 				return;
@@ -906,32 +906,32 @@ namespace Win_017
 			
 			if (strCelsius == "1")
 			{
-				strBeforePoint = Convert.ToString(convert);
+				strConverted = Convert.ToString(convert);
 				// The text is cut one character past the current culture's decimal separator, which
 				// keeps one decimal digit. For example, "24.53125" becomes "24.5". A value with no
 				// separator gets it and "0" appended first, so the cut always finds one.
-				pos = strBeforePoint.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+				pos = strConverted.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 
 				if (pos == -1)
 				{
-					strBeforePoint+=System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + "0";
-					pos = strBeforePoint.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+					strConverted+=System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + "0";
+					pos = strConverted.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 				}
-				strAfterPoint = strBeforePoint.Substring(0,pos+2);
-				txtTemperature.Text = strAfterPoint + "°C";
+				strOneDecimal = strConverted.Substring(0,pos+2);
+				txtTemperature.Text = strOneDecimal + "°C";
 			}
 			else
 			{
 				convert = convert * 1.8 + 32;
-				strBeforePoint = Convert.ToString(convert);
-				pos = strBeforePoint.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+				strConverted = Convert.ToString(convert);
+				pos = strConverted.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 				if (pos == -1)
 				{
-					strBeforePoint+=System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + "0";
-					pos = strBeforePoint.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+					strConverted+=System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + "0";
+					pos = strConverted.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 				}
-				strAfterPoint = strBeforePoint.Substring(0,pos+2);
-				txtTemperature.Text = strAfterPoint + "°F";
+				strOneDecimal = strConverted.Substring(0,pos+2);
+				txtTemperature.Text = strOneDecimal + "°F";
 			}
 		
 		}
