@@ -634,7 +634,7 @@ namespace Win_017
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "  017 - FT245BM interface >> TelroRix";
 			this.Load += new System.EventHandler(this.fcls017a_Load);
-			this.Closed += new System.EventHandler(this.fcls017a_Leave);
+			this.Closed += new System.EventHandler(this.fcls017a_Closed);
 			this.grStatusAndControl.ResumeLayout(false);
 			this.gboGroupBox2.ResumeLayout(false);
 			this.gboConverted.ResumeLayout(false);
@@ -959,7 +959,7 @@ namespace Win_017
 
 		private void  mnuClose_Click(object sender, System.EventArgs e)
 		{
-			fcls017a_Leave(this, EventArgs.Empty);
+			fcls017a_Closed(this, EventArgs.Empty);
 		
 		}
 
@@ -1098,7 +1098,7 @@ namespace Win_017
 		/// This handler is wired to the form's Closed event and is also called from File &gt;
 		/// Close, so settings are saved and the device is closed on both paths.
 		/// </summary>
-		private void fcls017a_Leave(object sender, System.EventArgs e)
+		private void fcls017a_Closed(object sender, System.EventArgs e)
 		{
 			mnuSaveSettings_Click(this,EventArgs.Empty);
 			btnClose_Click(this,EventArgs.Empty);
